@@ -62,7 +62,7 @@ namespace RaldeFen
   activationCode=activationCode.Remove(0, prefix.ToString().Length);
  activationCode=activationCode.Remove(activationCode.Length-4, 4);
  string licenseKey=activationCode;
- string serial=String.Format("{0:X4}-{1:X4}", prefix);
+ string serial=String.Format("{0:X4}-{1:X4}", prefix, suffix);
  License.Lic.cl(ProductId, licenseKey, "Student", serial, 2);
  DialogResult=DialogResult.OK;
  Close();
