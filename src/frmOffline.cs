@@ -59,7 +59,7 @@ namespace RaldeFen
  string suffix=activationCode.Substring(activationCode.Length-4, 4);
  if(prefix==ProductId.ToString("X4"))
  {
-  activationCode=activationCode.Remove(0, prefix.ToString().Length);
+ activationCode=activationCode.Remove(0, prefix.Length);
  activationCode=activationCode.Remove(activationCode.Length-4, 4);
  string licenseKey=activationCode;
  string serial=String.Format("{0:X4}-{1:X4}", prefix, suffix);
